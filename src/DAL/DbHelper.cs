@@ -111,9 +111,10 @@ namespace NetDiskPRJ.DAL
             foreach (DataColumn col in row.Table.Columns)
             {
                 PropertyInfo p = typeof(T).GetProperty(col.ColumnName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (p != null && row[col] != DBNull.Value)
+                object value = row[col] is DateOnly date ? date.ToDateTime(TimeOnly.MinValue) : row[col];
+                if (p != null && value != DBNull.Value)
                 {
-                    p.SetValue(model, Convert.ChangeType(row[col], Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
+                    p.SetValue(model, Convert.ChangeType(value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
                 }
             }
             return model;
