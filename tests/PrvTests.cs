@@ -102,7 +102,7 @@ namespace NetDiskPRJ.Tests
             Assert.True(menus.AddGrpMneu(new Model.PrvGrpMenu { FGroupNo = "N1", FMenuItemName = "mnuUsers" }));
             Assert.Equal(2, menus.GetMenuListByGrpid("N1").Count);
             Assert.True(menus.DeleteGrpMenu(new Model.PrvGrpMenu { FGroupNo = "N1", FMenuItemName = "mnuFiles" }));
-            Assert.Equal("mnuUsers", Assert.Single(menus.GetAllMenuList().Where(m => m.FGroupNo == "N1")).FMenuItemName);
+            Assert.Equal("mnuUsers", Assert.Single(menus.GetAllMenuList(), m => m.FGroupNo == "N1").FMenuItemName);
         }
     }
 }

@@ -9,10 +9,14 @@ namespace NetDiskPRJ.DAL
     /// </summary>
     public class PrvUser
     {
+        private static object[] Values(NetDiskPRJ.Model.PrvUser m)
+        {
+            return new object[] { m.FLogID, m.FUserName, m.FPassword, m.FVersion, m.FIPAddr, m.FLoginTime };
+        }
+
         internal static (string, object[]) InsertCmd(NetDiskPRJ.Model.PrvUser m)
         {
-            return ("INSERT INTO PrvUser(FLogID, FUserName, FPassword, FVersion, FIPAddr, FLoginTime) VALUES($1, $2, $3, $4, $5, $6)",
-                new object[] { m.FLogID, m.FUserName, m.FPassword, m.FVersion, m.FIPAddr, m.FLoginTime });
+            return ("INSERT INTO PrvUser(FLogID, FUserName, FPassword, FVersion, FIPAddr, FLoginTime) VALUES($1, $2, $3, $4, $5, $6)", Values(m));
         }
 
         public bool Exists(string logID)
@@ -33,8 +37,7 @@ namespace NetDiskPRJ.DAL
             List<(string, object[])> commands = AddPrvUser.Select(InsertCmd).ToList();
             foreach (NetDiskPRJ.Model.PrvUser m in UpdatePrvUser)
             {
-                commands.Add(("UPDATE PrvUser SET FUserName=$2, FPassword=$3, FVersion=$4, FIPAddr=$5, FLoginTime=$6 WHERE FLogID=$1",
-                    new object[] { m.FLogID, m.FUserName, m.FPassword, m.FVersion, m.FIPAddr, m.FLoginTime }));
+                commands.Add(("UPDATE PrvUser SET FUserName=$2, FPassword=$3, FVersion=$4, FIPAddr=$5, FLoginTime=$6 WHERE FLogID=$1", Values(m)));
             }
             foreach (NetDiskPRJ.Model.PrvUser m in AddPrvUser.Concat(UpdatePrvUser))
             {
