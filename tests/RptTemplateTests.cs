@@ -1,4 +1,3 @@
-using System.Linq;
 using NetDiskPRJ.DAL;
 using Xunit;
 
