@@ -67,7 +67,6 @@ namespace NetDiskPRJ.BLL
         }
         #endregion
 
-        #region 摘自文件原始内容
         /// <summary>
         /// Check before Add when a group number must stay unique; Add itself is passed through as
         /// is.
@@ -98,7 +97,6 @@ namespace NetDiskPRJ.BLL
         }
 
 
-        #endregion
 
     }
 }

@@ -86,7 +86,6 @@ namespace NetDiskPRJ.BLL
         }
 
 
-        #region 摘自文件原始内容
         /// <summary>
         /// 获取用户的密码
         /// </summary>
@@ -123,7 +122,6 @@ namespace NetDiskPRJ.BLL
             return dal.GetKPIReport(beginDate, endDate);
         }
 
-        #endregion
 
     }
 }
