@@ -5,7 +5,7 @@ using NetDiskPRJ.DAL;
 namespace NetDiskPRJ.BLL
 {
     /// <summary>
-    /// Users are kept in the file named for user management, under the class name PrvUser.
+    /// 用户
     /// </summary>
     public class PrvUser
     {
